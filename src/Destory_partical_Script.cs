@@ -1,0 +1,20 @@
+using UnityEngine;
+using System.Collections;
+
+public class Destory_partical_Script : MonoBehaviour
+{
+	public Destory_partical_Script()
+	{
+	}
+
+	private void Start()
+	{
+		StartCoroutine(destoryPartical());
+	}
+
+	private IEnumerator destoryPartical()
+	{
+		yield return new WaitForSeconds(0.7f);
+		Destroy(base.gameObject);
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Front_Collider_Script : MonoBehaviour
+{
+	public Front_Collider_Script()
+	{
+	}
+
+	private void OnTriggerEnter2D(Collider2D other)
+	{
+		if (other.tag == "road")
+		{
+			StaticVariables.grounded = true;
+		}
+	}
+}

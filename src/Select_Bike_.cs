@@ -1,0 +1,181 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Select_Bike_ : MonoBehaviour {
+
+	// *** Bike Selection variables *** //
+	private int index;
+	public static int currentIndex;
+	private float startPos;
+	private float endPos;
+	private float posIndex;
+	private int noOfBike = 5;
+	private  float[] array = new float[5]; 
+	private int scrollIndex = 20;
+	public static bool front;
+	public static bool back;
+	public GameObject bike1;
+	public GameObject bike2;
+	public GameObject bike3;
+	public GameObject bike4;
+	public GameObject bike5;
+
+	private  GameObject currentBike;
+	private  GameObject nextBike;
+	/// <summary>
+	/// Platform specific keys
+	/// </summary>
+	RuntimePlatform platform = Application.platform;
+
+	void Start () {
+		addPointsInArray ();
+		getBikes ();
+		showSelectedBike ();
+		resizeBike ();
+		disableSnow ();
+		Camera.main.transform.position = new Vector3 (array [currentIndex],Camera.main.transform.position.y, Camera.main.transform.position.z);
+	}
+	
+	void showSelectedBike () {
+		currentIndex = getBike (StaticVariables.bikeKey);
+		Camera.main.transform.position = new Vector2 (array [currentIndex],Camera.main.transform.position.y);
+		saveBike (StaticVariables.bikeKey, currentIndex);
+	}
+
+	public static float xScale0 = 1;
+	public static float yScale0 = 1;
+
+	void disableSnow(){
+		for (int index = 0; index < Camera.main.transform.GetChild (1).childCount; index++) {
+			if(index%2==0){
+				 Camera.main.transform.GetChild (1).GetChild(index).gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load("",typeof(Sprite)) as Sprite;
+			}else{
+				 Camera.main.transform.GetChild (1).GetChild(index).gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load("",typeof(Sprite)) as Sprite;
+			}
+		}
+	}
+	void  Update() {
+
+		if (platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.Android) {
+			if (Input.touchCount > 0) {
+				if (Input.GetTouch (0).phase == TouchPhase.Began) {
+					startPos = Input.GetTouch (0).position.x;
+				}
+				if (Input.GetTouch (0).phase == TouchPhase.Ended) {
+					endPos = Input.GetTouch (0).position.x;
+				}
+
+			}
+		} else if (platform == RuntimePlatform.WindowsPlayer) {
+						if (Input.GetMouseButtonDown (0)) {
+								startPos = Input.mousePosition.x;
+						}
+						if (Input.GetMouseButtonUp (0)) {
+								endPos = Input.mousePosition.x;
+						}
+				}
+		
+		if (front == true) {
+			if (Camera.main.transform.position.x <= array [currentIndex]) {
+				getBike(currentIndex);
+				setBikeScale(0.01f);
+				Camera.main.transform.position = new Vector2 (Camera.main.transform.position.x + 0.3f, Camera.main.transform.position.y);
+			} 
+		}
+		if (back == true) {
+			if (Camera.main.transform.position.x >= array [currentIndex]) {
+				getBike(currentIndex);
+				setBikeScale(0.01f);
+				Camera.main.transform.position = new Vector2 (Camera.main.transform.position.x - 0.3f, Camera.main.transform.position.y);
+			} 
+		}
+	} 
+
+	void setBikeScale(float value){
+		xScale0 = xScale0 + value;
+		yScale0 = yScale0 + value;
+		if(xScale0 <= 1.2f){
+			nextBike.transform.localScale = new Vector3(xScale0, yScale0,1);
+		}
+	}
+
+	void getBike(int index){
+		if(index>=0){
+			nextBike = getObject(index);
+		}
+	}
+
+	void resizeBike(){
+		GameObject background = null;
+		if(currentIndex == 0){
+			background = bike1;
+		}else if(currentIndex == 1 ){
+			background = bike2;
+		}else if(currentIndex == 2 ){
+			background = bike3;
+		}else if(currentIndex == 3 ){
+			background = bike4;
+		}else if(currentIndex == 4 ){
+			background = bike5;
+		}
+		background.transform.localScale = new Vector3(1.2f, 1.2f,1);
+	}
+
+	GameObject getObject(int index){
+		GameObject background = null;
+		if(index == 0){
+			background = bike1;
+		}else if(index == 1 ){
+			background = bike2;
+		}else if(index == 2 ){
+			background = bike3;
+		}else if(index == 3 ){
+			background = bike4;
+		}else if(index == 4 ){
+			background = bike5;
+		}
+		return background;
+	}
+	void moveLeft (){
+		if (currentIndex > 0) {
+			back = true;
+			front = false;
+			currentIndex-=1;
+			saveBike(StaticVariables.bikeKey, currentIndex);
+		}
+	}
+	
+	void moveRight () {
+		if(currentIndex<4){
+			front = true;
+			back = false;
+			currentIndex+=1;
+			saveBike(StaticVariables.bikeKey, currentIndex);
+		}
+		
+	}
+	
+	void getBikes(){
+		int child = transform.childCount;
+		for(int index=0; index<child; index++){
+			print("For loop: "+transform.GetChild(index));
+		}
+	}
+
+	void saveBike(string key, int value){
+		PlayerPrefs.SetInt (key, value);
+	}
+
+	int getBike(string key){
+		return PlayerPrefs.GetInt (key);
+	}
+
+	void addPointsInArray(){
+		array [0] = -17.9f;
+		array [1] = -10.4f;
+		array [2] = -2.43f;
+		array [3] = 5.54f;
+		array [4] = 14.25f;
+	}
+
+}
