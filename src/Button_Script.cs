@@ -163,6 +163,7 @@ public class Button_Script : MonoBehaviour {
         // Unlike continueBtnScript, this also restores time and clears the pause flags before
         // advancing.
         Time.timeScale = 1;
+        Destroy(StaticVariables.levelObject);
         StaticVariables.levelNo++;
         StaticVariables.isPause = false;
         StaticVariables.pusDialog = false;

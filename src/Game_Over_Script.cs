@@ -20,7 +20,7 @@ public class Game_Over_Script : MonoBehaviour
 		propostionalValue = 0.03f;
 	}
 
-	private void Start()
+	private void OnEnable()
 	{
 		setFontSize();
 		setValue();

@@ -17,7 +17,7 @@ public class Update_Level_Score : MonoBehaviour {
 	private float propostionalValue = 0.03f;
 	
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		setValue ();
 	}
 
