@@ -39,7 +39,8 @@ public class Player
 
 	public GameObject Find(string name) => Engine.Shown().FirstOrDefault(go => go.name == name);
 
-	// Runs one command and returns the screen, or why the command was refused.
+	// Runs one command and returns the screen, or why the command was refused. A tap, press,
+	// release, key or scene runs two frames: its own, and the one in which what it showed starts.
 	public string Run(string line)
 	{
 		string[] words = line.Trim().Split(' ', 2);
@@ -54,18 +55,18 @@ public class Player
 				if (act == null)
 					return $"no shown button to {words[0]}: {arg}\n";
 				act();
-				Frames(1);
+				Frames(2);
 				break;
 			case "key" when arg == "escape":
 				Engine.ReleaseKey(KeyCode.Escape);
-				Frames(1);
+				Frames(2);
 				break;
 			case "wait":
 				Frames((int)Math.Round(float.Parse(arg, CultureInfo.InvariantCulture) / Engine.FrameTime));
 				break;
 			case "scene":
 				Application.LoadLevel(int.Parse(arg));
-				Frames(1);
+				Frames(2);
 				break;
 			case "show":
 				break;
@@ -78,12 +79,10 @@ public class Player
 		return Screen();
 	}
 
-	// A frame more after a scene load, so that the new scene has started.
 	static void Frames(int count)
 	{
 		for (int i = 0; i < count && !Engine.quit; i++)
-			if (Engine.Frame() && i == count - 1)
-				Engine.Frame();
+			Engine.Frame();
 	}
 
 	// Each shown object with what it shows, the camera, the time scale, what OnGUI drew, then what
