@@ -221,7 +221,7 @@ public static class Scenes
 	// Tagged MainCamera; child 0 is the background, child 1 a snow layer with four snow sprites.
 	static GameObject MainCamera(string background)
 	{
-		GameObject camera = Obj("Main Camera", null, -17.9f, -0.9892097f);
+		GameObject camera = Obj("Main Camera");
 		camera.transform.localPosition = new Vector3(-17.9f, -0.9892097f, -10);
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();

@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameTime = 0.02f;
+		public const double FrameTime = 0.02;
 		public static readonly List<GameObject> roots = new List<GameObject>();
 		public static readonly List<string> events = new List<string>();
 		public static readonly List<string> gui = new List<string>();
@@ -86,12 +86,11 @@ namespace UnityEngine
 			return shown;
 		}
 
-		// Runs one frame; tells whether a scene was loaded at its end.
-		public static bool Frame()
+		public static void Frame()
 		{
 			frame++;
-			Time.deltaTime = FrameTime * Time.timeScale;
-			time += 0.02 * Time.timeScale;
+			time += FrameTime * Time.timeScale;
+			Time.deltaTime = (float)(FrameTime * Time.timeScale);
 			gui.Clear();
 			foreach (MonoBehaviour script in Live())
 				if (script.isOn && !script.started)
@@ -111,10 +110,8 @@ namespace UnityEngine
 			foreach (Object obj in doomed.ToArray())
 				Kill(obj);
 			doomed.Clear();
-			if (pendingScene < 0)
-				return false;
-			LoadScene(pendingScene);
-			return true;
+			if (pendingScene >= 0)
+				LoadScene(pendingScene);
 		}
 
 		static List<MonoBehaviour> Live() =>
