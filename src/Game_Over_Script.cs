@@ -15,13 +15,13 @@ public class Game_Over_Script : MonoBehaviour
 
 	public Game_Over_Script()
 	{
-		screenWidth = Screen.width;
-		screenHeight = Screen.height;
 		propostionalValue = 0.03f;
 	}
 
 	private void OnEnable()
 	{
+		screenWidth = Screen.width;
+		screenHeight = Screen.height;
 		setFontSize();
 		setValue();
 	}

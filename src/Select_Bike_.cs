@@ -38,7 +38,7 @@ public class Select_Bike_ : MonoBehaviour {
 	
 	void showSelectedBike () {
 		currentIndex = getBike (StaticVariables.bikeKey);
-		Camera.main.transform.position = new Vector2 (array [currentIndex],Camera.main.transform.position.y);
+		Camera.main.transform.position = new Vector3 (array [currentIndex],Camera.main.transform.position.y, Camera.main.transform.position.z);
 		saveBike (StaticVariables.bikeKey, currentIndex);
 	}
 
@@ -79,14 +79,14 @@ public class Select_Bike_ : MonoBehaviour {
 			if (Camera.main.transform.position.x <= array [currentIndex]) {
 				getBike(currentIndex);
 				setBikeScale(0.01f);
-				Camera.main.transform.position = new Vector2 (Camera.main.transform.position.x + 0.3f, Camera.main.transform.position.y);
+				Camera.main.transform.position = new Vector3 (Camera.main.transform.position.x + 0.3f, Camera.main.transform.position.y, Camera.main.transform.position.z);
 			} 
 		}
 		if (back == true) {
 			if (Camera.main.transform.position.x >= array [currentIndex]) {
 				getBike(currentIndex);
 				setBikeScale(0.01f);
-				Camera.main.transform.position = new Vector2 (Camera.main.transform.position.x - 0.3f, Camera.main.transform.position.y);
+				Camera.main.transform.position = new Vector3 (Camera.main.transform.position.x - 0.3f, Camera.main.transform.position.y, Camera.main.transform.position.z);
 			} 
 		}
 	} 
@@ -140,6 +140,8 @@ public class Select_Bike_ : MonoBehaviour {
 		if (currentIndex > 0) {
 			back = true;
 			front = false;
+			xScale0 = 1;
+			yScale0 = 1;
 			currentIndex-=1;
 			saveBike(StaticVariables.bikeKey, currentIndex);
 		}
@@ -149,6 +151,8 @@ public class Select_Bike_ : MonoBehaviour {
 		if(currentIndex<4){
 			front = true;
 			back = false;
+			xScale0 = 1;
+			yScale0 = 1;
 			currentIndex+=1;
 			saveBike(StaticVariables.bikeKey, currentIndex);
 		}

@@ -63,7 +63,7 @@ public class StaticVariables : MonoBehaviour {
 		second = 0;
 		isBikeMove = false;
 		isBikeIdol = false;
-		isPause = false;
+		isPause = true;
 		if(getSound(soundKey) == 0){
 			isPause = false;
 		}

@@ -4,12 +4,14 @@ using UnityEngine.UI;
 public class Timer_Script : MonoBehaviour {
 
 	private int miliSecond;
+	private float tickTime;
 	public Text timeText;
 	public Text levelText;
 	private Canvas can;
 	private string time="00:00:00";
 	// Use this for initialization
 	void Start () {
+		tickTime = Time.time + 1;
 		InvokeRepeating("updateTime",1,0.01f);
 	}
 	
@@ -22,12 +24,15 @@ public class Timer_Script : MonoBehaviour {
 		timeText.text = time;
 	}
 	
+	// A tick comes at most once a frame, so it counts each hundredth since the last one.
 	void updateTime(){
 
-		miliSecond+=1;
-		if(miliSecond%100==0){
+		int ticks = (int)((Time.time - tickTime) * 100) + 1;
+		tickTime += ticks * 0.01f;
+		miliSecond+=ticks;
+		if(miliSecond>=100){
 			StaticVariables.second+=1;
-			miliSecond=0;
+			miliSecond-=100;
 			if(StaticVariables.second%60==0){
 				StaticVariables.min+=1;
 				StaticVariables.second =0;

@@ -70,11 +70,11 @@ namespace UnityEngine.UI
 		public int fontSize = 14;
 
 		// The four corners (bottom left, top left, top right, bottom right) as drawn, after each
-		// vertex effect on the object.
+		// vertex effect on the object; an empty string draws none.
 		public List<UIVertex> Corners()
 		{
 			var corners = new List<UIVertex>();
-			foreach (var (x, y) in new[] { (0, 0), (0, 1), (1, 1), (1, 0) })
+			foreach (var (x, y) in text.Length > 0 ? new[] { (0, 0), (0, 1), (1, 1), (1, 0) } : new (int, int)[0])
 				corners.Add(new UIVertex { position = new Vector3(x, y, 0), color = Color.white });
 			foreach (BaseVertexEffect effect in GetComponents<BaseVertexEffect>())
 				effect.ModifyVertices(corners);

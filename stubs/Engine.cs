@@ -1,7 +1,8 @@
 // Stand-in for the engine's player loop, driven by the host: the scene's root objects, fixed
 // frames of 1/50 s with the OnEnable, Start, FixedUpdate, Update and OnGUI messages, coroutines and
-// Invoke in scaled time, 2D trigger boxes, Destroy and scene loads at the end of the frame, and a
-// record of what happened (sounds, URLs, ads, loads) for the host's screen.
+// Invoke in scaled time (an invoke runs at most once a frame), 2D trigger boxes, Destroy and scene
+// loads at the end of the frame, and a record of what happened (sounds, URLs, ads, loads) for the
+// host's screen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -183,7 +184,7 @@ namespace UnityEngine
 						Step(routine);
 					continue;
 				}
-				while (!routine.done && time + 1e-6 >= routine.due)
+				if (!routine.done && time + 1e-6 >= routine.due)
 				{
 					routine.owner.Call(routine.method);
 					routine.done |= routine.repeat < 0;

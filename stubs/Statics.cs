@@ -11,6 +11,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1;
+		public static float time => (float)Engine.time;
 		public static float deltaTime;
 	}
 

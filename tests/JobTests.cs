@@ -75,6 +75,7 @@ public class JobTests
 		Do("tap bike");
 		Assert.Null(Shown("main dialog"));
 		Assert.Equal(5.54f, Camera.main.transform.position.x);
+		Assert.Equal(-10, Camera.main.transform.position.z);
 		Assert.Equal(1.2f, Shown("bike4").transform.localScale.x);
 		Do("tap bike2");
 		Assert.Equal(1, PlayerPrefs.GetInt("bike"));
@@ -145,6 +146,8 @@ public class JobTests
 	{
 		Assert.Contains("title: \"title\" size 14, top RGBA(255, 255, 255, 255) RGBA(255, 255, 255, 255), bottom RGBA(0, 0, 0, 255) RGBA(0, 0, 0, 255)",
 			Do("show"));
+		Shown("title").GetComponent<Text>().text = "";
+		Assert.Contains("title: \"\" size 14\n", Do("show"));
 	}
 
 	[Fact]
