@@ -111,8 +111,7 @@ public class Player
 			{
 				case Text text:
 					shows.Add($"\"{text.text}\" size {text.fontSize}");
-					List<UIVertex> corners = text.Corners();
-					if (go.GetComponent<BaseVertexEffect>() != null && corners.Count > 0)
+					if (go.GetComponent<BaseVertexEffect>() != null && text.Corners() is { Count: > 0 } corners)
 						shows.Add($"top {corners[1].color} {corners[2].color}, bottom {corners[0].color} {corners[3].color}");
 					break;
 				case SpriteRenderer renderer:

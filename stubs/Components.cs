@@ -74,8 +74,9 @@ namespace UnityEngine.UI
 		public List<UIVertex> Corners()
 		{
 			var corners = new List<UIVertex>();
-			foreach (var (x, y) in text.Length > 0 ? new[] { (0, 0), (0, 1), (1, 1), (1, 0) } : new (int, int)[0])
-				corners.Add(new UIVertex { position = new Vector3(x, y, 0), color = Color.white });
+			if (text.Length > 0)
+				foreach (var (x, y) in new[] { (0, 0), (0, 1), (1, 1), (1, 0) })
+					corners.Add(new UIVertex { position = new Vector3(x, y, 0), color = Color.white });
 			foreach (BaseVertexEffect effect in GetComponents<BaseVertexEffect>())
 				effect.ModifyVertices(corners);
 			return corners;
