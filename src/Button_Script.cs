@@ -211,27 +211,27 @@ public class Button_Script : MonoBehaviour {
     /// </summary>
     int setBacground()
     {
-        if ((StaticVariables.levelNo <= 5))
+        if (StaticVariables.levelNo <= 5)
         {
             return 0;
         }
-        else if ((StaticVariables.levelNo <= 10))
+        else if (StaticVariables.levelNo <= 10)
         {
             return 1;
         }
-        else if ((StaticVariables.levelNo <= 15))
+        else if (StaticVariables.levelNo <= 15)
         {
             return 2;
         }
-        else if ((StaticVariables.levelNo <= 20))
+        else if (StaticVariables.levelNo <= 20)
         {
             return 3;
         }
-        else if ((StaticVariables.levelNo <= 25))
+        else if (StaticVariables.levelNo <= 25)
         {
             return 4;
         }
-        else if ((StaticVariables.levelNo <= 30))
+        else if (StaticVariables.levelNo <= 30)
         {
             return 5;
         }
@@ -308,7 +308,7 @@ public class Button_Script : MonoBehaviour {
         else
         {
             Camera.main.transform.position = new Vector3(-17.8f, Camera.main.transform.position.y, Camera.main.transform.position.z);
-            StaticVariables.levelObject = Instantiate(Resources.Load("Level" + StaticVariables.levelNo)) as GameObject; ;
+            StaticVariables.levelObject = Instantiate(Resources.Load("Level" + StaticVariables.levelNo)) as GameObject;
         }
     }
 	

@@ -2,15 +2,11 @@ using UnityEngine;
 
 public class CameraMover : MonoBehaviour
 {
-	private float f;
-
-	public CameraMover()
-	{
-	}
+	private float startY;
 
 	private void Start()
 	{
-		f = transform.position.y;
+		startY = transform.position.y;
 	}
 
 	private void FixedUpdate()
@@ -19,21 +15,21 @@ public class CameraMover : MonoBehaviour
 		{
 			return;
 		}
-		float num = 17.8f;
+		float leftLimit = 17.8f;
 		if (StaticVariables.camFellowBody.position.x < StaticVariables.cameraEndPoint)
 		{
-			if (StaticVariables.camFellowBody.position.x > -1f * num)
+			if (StaticVariables.camFellowBody.position.x > -leftLimit)
 			{
-				float num2 = 0f;
-				if (StaticVariables.camFellowBody.position.y > f)
+				float y = 0f;
+				if (StaticVariables.camFellowBody.position.y > startY)
 				{
-					num2 = StaticVariables.camFellowBody.position.y;
+					y = StaticVariables.camFellowBody.position.y;
 				}
 				else
 				{
-					num2 = -0.9892097f;
+					y = -0.9892097f;
 				}
-				transform.position = new Vector3(StaticVariables.camFellowBody.position.x, num2, transform.position.z);
+				transform.position = new Vector3(StaticVariables.camFellowBody.position.x, y, transform.position.z);
 			}
 		}
 	}

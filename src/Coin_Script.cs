@@ -30,23 +30,23 @@ public class Coin_Script : MonoBehaviour
 		{
 			if (StaticVariables.currentCoin != null)
 			{
-				if (StaticVariables.currentCoin != base.gameObject)
+				if (StaticVariables.currentCoin != gameObject)
 				{
-					StaticVariables.currentCoin = base.gameObject;
+					StaticVariables.currentCoin = gameObject;
 					StaticVariables.bounceCounter++;
 				}
 			}
 			else
 			{
-				StaticVariables.currentCoin = base.gameObject;
+				StaticVariables.currentCoin = gameObject;
 				StaticVariables.bounceCounter++;
 			}
-			StaticVariables.currentCoin = base.gameObject;
+			StaticVariables.currentCoin = gameObject;
 			text.text = setTimeFormate(StaticVariables.bounceCounter);
 			transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 			StaticVariables.isSoundPlay = true;
 			Instantiate(coinPartical, transform.position, transform.rotation);
-			Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 
@@ -61,12 +61,12 @@ public class Coin_Script : MonoBehaviour
 
 	private IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
-		float i1 = 0f;
+		float progress = 0f;
 		float rate = 1f / time;
-		while (i1 < 1f)
+		while (progress < 1f)
 		{
-			i1 += Time.deltaTime * rate;
-			thisTransform.position = Vector3.Lerp(startPos, endPos, i1);
+			progress += Time.deltaTime * rate;
+			thisTransform.position = Vector3.Lerp(startPos, endPos, progress);
 			yield return null;
 		}
 	}

@@ -8,7 +8,7 @@ public class ControllerScript : MonoBehaviour
 
 	public void Start()
 	{
-		audio = base.GetComponent<AudioSource>();
+		audio = GetComponent<AudioSource>();
 	}
 
 	public void farwardBtnScript()

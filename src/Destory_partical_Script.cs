@@ -3,10 +3,6 @@ using System.Collections;
 
 public class Destory_partical_Script : MonoBehaviour
 {
-	public Destory_partical_Script()
-	{
-	}
-
 	private void Start()
 	{
 		StartCoroutine(destoryPartical());
@@ -15,6 +11,6 @@ public class Destory_partical_Script : MonoBehaviour
 	private IEnumerator destoryPartical()
 	{
 		yield return new WaitForSeconds(0.7f);
-		Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

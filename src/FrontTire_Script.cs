@@ -96,8 +96,8 @@ public class FrontTire_Script : MonoBehaviour
 
 	private void saveLevelValue()
 	{
-		string level = getLevel(Key);
-		string[] array = level.Split(',');
+		string levels = getLevel(Key);
+		string[] array = levels.Split(',');
 		ArrayList arrayList = new ArrayList();
 		for (int i = 0; i < array.Length; i++)
 		{
@@ -105,8 +105,8 @@ public class FrontTire_Script : MonoBehaviour
 		}
 		if (!arrayList.Contains(string.Empty + (StaticVariables.levelNo + 1)))
 		{
-			level = level + "," + (StaticVariables.levelNo + 1);
-			saveLevel(Key, level);
+			levels = levels + "," + (StaticVariables.levelNo + 1);
+			saveLevel(Key, levels);
 		}
 	}
 
@@ -120,25 +120,24 @@ public class FrontTire_Script : MonoBehaviour
 
 	private void saveScore()
 	{
-		int num = StaticVariables.bounceCounter * 100;
-		int num2 = StaticVariables.min * 60 + StaticVariables.second;
-		int num3 = 1000 - num2;
-		int num4 = num3 + num;
-		PlayerPrefs.SetString("Current" + StaticVariables.levelNo, string.Empty + num4);
-		if (int.Parse(PlayerPrefs.GetString("Best" + StaticVariables.levelNo, "0")) < num4)
+		int coinScore = StaticVariables.bounceCounter * 100;
+		int time = StaticVariables.min * 60 + StaticVariables.second;
+		int score = 1000 - time + coinScore;
+		PlayerPrefs.SetString("Current" + StaticVariables.levelNo, string.Empty + score);
+		if (int.Parse(PlayerPrefs.GetString("Best" + StaticVariables.levelNo, "0")) < score)
 		{
-			PlayerPrefs.SetString("Best" + StaticVariables.levelNo, string.Empty + num4);
+			PlayerPrefs.SetString("Best" + StaticVariables.levelNo, string.Empty + score);
 		}
 	}
 
 	private void setStars()
 	{
-		int num = StaticVariables.min * 60 + StaticVariables.second;
-		if (StaticVariables.bounceCounter == StaticVariables.totalCoin && num <= StaticVariables.levelTime)
+		int time = StaticVariables.min * 60 + StaticVariables.second;
+		if (StaticVariables.bounceCounter == StaticVariables.totalCoin && time <= StaticVariables.levelTime)
 		{
 			saveStar(3);
 		}
-		else if (StaticVariables.bounceCounter >= StaticVariables.totalCoin - 2 && num <= StaticVariables.levelTime)
+		else if (StaticVariables.bounceCounter >= StaticVariables.totalCoin - 2 && time <= StaticVariables.levelTime)
 		{
 			saveStar(2);
 		}

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class Front_Collider_Script : MonoBehaviour
 {
-	public Front_Collider_Script()
-	{
-	}
-
 	private void OnTriggerEnter2D(Collider2D other)
 	{
 		if (other.tag == "road")

@@ -10,10 +10,6 @@ public class Game_Controller : MonoBehaviour
 
 	public GameObject pauseDialog;
 
-	public Game_Controller()
-	{
-	}
-
 	private void Start()
 	{
 	}

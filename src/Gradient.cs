@@ -24,28 +24,25 @@ public class Gradient : BaseVertexEffect
 			return;
 		}
 		int count = vertexList.Count;
-		UIVertex uIVertex = vertexList[0];
-		float b = uIVertex.position.y;
-		UIVertex uIVertex2 = vertexList[0];
-		float a = uIVertex2.position.y;
+		float bottom = vertexList[0].position.y;
+		float top = vertexList[0].position.y;
 		for (int i = 1; i < count; i++)
 		{
-			UIVertex uIVertex3 = vertexList[i];
-			float y = uIVertex3.position.y;
-			if (y > a)
+			float y = vertexList[i].position.y;
+			if (y > top)
 			{
-				a = y;
+				top = y;
 			}
-			else if (y < b)
+			else if (y < bottom)
 			{
-				b = y;
+				bottom = y;
 			}
 		}
-		float num = a - b;
+		float height = top - bottom;
 		for (int j = 0; j < count; j++)
 		{
 			UIVertex vertex = vertexList[j];
-			vertex.color = Color32.Lerp(bottomColor, topColor, (vertex.position.y - b) / num);
+			vertex.color = Color32.Lerp(bottomColor, topColor, (vertex.position.y - bottom) / height);
 			vertexList[j] = vertex;
 		}
 	}

@@ -10,10 +10,6 @@ public class HelpDialog_Script : MonoBehaviour
 
 	private RuntimePlatform platform = Application.platform;
 
-	public HelpDialog_Script()
-	{
-	}
-
 	private void Start()
 	{
 		runOnce = false;

@@ -18,10 +18,6 @@ public class Level_Script : MonoBehaviour
 
 	private GameObject[] pauseButtonObj;
 
-	public Level_Script()
-	{
-	}
-
 	private void Start()
 	{
 		Time.timeScale = 1f;

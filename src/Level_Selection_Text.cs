@@ -8,10 +8,6 @@ public class Level_Selection_Text : MonoBehaviour
 
 	public GUIText text;
 
-	public Level_Selection_Text()
-	{
-	}
-
 	private void Start()
 	{
 		screenWidth = Screen.width;

@@ -10,10 +10,6 @@ public class MainMenu_Script : MonoBehaviour
 
 	private int a;
 
-	public MainMenu_Script()
-	{
-	}
-
 	private void Start()
 	{
 		runOnce = false;

@@ -43,28 +43,27 @@ public class colliderBody_Script : MonoBehaviour {
 		chest.isTrigger = false;
 		body_down.isTrigger = false;
 		arm.isTrigger = false;
-		HingeJoint2D handJoint = body_down.GetComponent<HingeJoint2D> ();
-		HingeJoint2D[] footJoint = arm.GetComponents<HingeJoint2D>();
-		if(footJoint.Length>1){
-			Destroy(footJoint[1]);
+		HingeJoint2D[] armJoints = arm.GetComponents<HingeJoint2D>();
+		if(armJoints.Length>1){
+			Destroy(armJoints[1]);
 		}
 	}
 
 
 	void destroyJoints(){
-		Component[] components = hand.GetComponents<HingeJoint2D>();
-		foreach(Component component in components){
-			Destroy(component as HingeJoint2D);
+		Component[] handJoints = hand.GetComponents<HingeJoint2D>();
+		foreach(Component component in handJoints){
+			Destroy(component);
 		}
 
-		Component[] component1 = thai.GetComponents<HingeJoint2D>();
-		if(component1.Length>1){
-			Destroy(component1[1] as HingeJoint2D);
+		Component[] thighJoints = thai.GetComponents<HingeJoint2D>();
+		if(thighJoints.Length>1){
+			Destroy(thighJoints[1]);
 		}
 
-		Component[] component2 =foot.GetComponents<HingeJoint2D>();
-		foreach(Component component in component2){
-			Destroy(component as HingeJoint2D);
+		Component[] footJoints =foot.GetComponents<HingeJoint2D>();
+		foreach(Component component in footJoints){
+			Destroy(component);
 		}
 
 		disableCollider();
