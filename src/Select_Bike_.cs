@@ -10,7 +10,7 @@ public class Select_Bike_ : MonoBehaviour {
 	private float endPos;
 	private float posIndex;
 	private int noOfBike = 5;
-	private  float[] array = new float[5]; 
+	private  float[] bikePositions = new float[5]; 
 	private int scrollIndex = 20;
 	public static bool front;
 	public static bool back;
@@ -33,12 +33,12 @@ public class Select_Bike_ : MonoBehaviour {
 		showSelectedBike ();
 		resizeBike ();
 		disableSnow ();
-		Camera.main.transform.position = new Vector3 (array [currentIndex],Camera.main.transform.position.y, Camera.main.transform.position.z);
+		Camera.main.transform.position = new Vector3 (bikePositions [currentIndex],Camera.main.transform.position.y, Camera.main.transform.position.z);
 	}
 	
 	void showSelectedBike () {
 		currentIndex = getBike (StaticVariables.bikeKey);
-		Camera.main.transform.position = new Vector3 (array [currentIndex],Camera.main.transform.position.y, Camera.main.transform.position.z);
+		Camera.main.transform.position = new Vector3 (bikePositions [currentIndex],Camera.main.transform.position.y, Camera.main.transform.position.z);
 		saveBike (StaticVariables.bikeKey, currentIndex);
 	}
 
@@ -76,15 +76,15 @@ public class Select_Bike_ : MonoBehaviour {
 				}
 		
 		if (front == true) {
-			if (Camera.main.transform.position.x <= array [currentIndex]) {
-				getBike(currentIndex);
+			if (Camera.main.transform.position.x <= bikePositions [currentIndex]) {
+				setNextBike(currentIndex);
 				setBikeScale(0.01f);
 				Camera.main.transform.position = new Vector3 (Camera.main.transform.position.x + 0.3f, Camera.main.transform.position.y, Camera.main.transform.position.z);
 			} 
 		}
 		if (back == true) {
-			if (Camera.main.transform.position.x >= array [currentIndex]) {
-				getBike(currentIndex);
+			if (Camera.main.transform.position.x >= bikePositions [currentIndex]) {
+				setNextBike(currentIndex);
 				setBikeScale(0.01f);
 				Camera.main.transform.position = new Vector3 (Camera.main.transform.position.x - 0.3f, Camera.main.transform.position.y, Camera.main.transform.position.z);
 			} 
@@ -99,42 +99,42 @@ public class Select_Bike_ : MonoBehaviour {
 		}
 	}
 
-	void getBike(int index){
+	void setNextBike(int index){
 		if(index>=0){
 			nextBike = getObject(index);
 		}
 	}
 
 	void resizeBike(){
-		GameObject background = null;
+		GameObject bike = null;
 		if(currentIndex == 0){
-			background = bike1;
+			bike = bike1;
 		}else if(currentIndex == 1 ){
-			background = bike2;
+			bike = bike2;
 		}else if(currentIndex == 2 ){
-			background = bike3;
+			bike = bike3;
 		}else if(currentIndex == 3 ){
-			background = bike4;
+			bike = bike4;
 		}else if(currentIndex == 4 ){
-			background = bike5;
+			bike = bike5;
 		}
-		background.transform.localScale = new Vector3(1.2f, 1.2f,1);
+		bike.transform.localScale = new Vector3(1.2f, 1.2f,1);
 	}
 
 	GameObject getObject(int index){
-		GameObject background = null;
+		GameObject bike = null;
 		if(index == 0){
-			background = bike1;
+			bike = bike1;
 		}else if(index == 1 ){
-			background = bike2;
+			bike = bike2;
 		}else if(index == 2 ){
-			background = bike3;
+			bike = bike3;
 		}else if(index == 3 ){
-			background = bike4;
+			bike = bike4;
 		}else if(index == 4 ){
-			background = bike5;
+			bike = bike5;
 		}
-		return background;
+		return bike;
 	}
 	void moveLeft (){
 		if (currentIndex > 0) {
@@ -175,11 +175,11 @@ public class Select_Bike_ : MonoBehaviour {
 	}
 
 	void addPointsInArray(){
-		array [0] = -17.9f;
-		array [1] = -10.4f;
-		array [2] = -2.43f;
-		array [3] = 5.54f;
-		array [4] = 14.25f;
+		bikePositions [0] = -17.9f;
+		bikePositions [1] = -10.4f;
+		bikePositions [2] = -2.43f;
+		bikePositions [3] = 5.54f;
+		bikePositions [4] = 14.25f;
 	}
 
 }
