@@ -3,12 +3,12 @@ using UnityEngine;
 public class Bike_Script : MonoBehaviour {
 
 	private float speed = 8f;
-	// Slowing per second for each unit of StaticVariables.breakTorque, when neither pedal is held.
+	// Slowing per second for each unit of StaticVariables.brakeTorque, when neither pedal is held.
 	private float brakeForce = 4f;
 	private float velocity;
 
 	void Start () {
-		StaticVariables.camFellowBody = transform;
+		StaticVariables.camFollowBody = transform;
 	}
 
 	void FixedUpdate () {
@@ -17,7 +17,7 @@ public class Bike_Script : MonoBehaviour {
 		} else if (StaticVariables.isSpeed == "f") {
 			velocity = -speed;
 		} else {
-			float brake = StaticVariables.breakTorque * brakeForce * Time.deltaTime;
+			float brake = StaticVariables.brakeTorque * brakeForce * Time.deltaTime;
 			if (velocity > brake) {
 				velocity -= brake;
 			} else if (velocity < -brake) {

@@ -66,7 +66,7 @@ public class Button_Script : MonoBehaviour {
     {
         // Sets both flags before PauseScene freezes time; resumeBtnScript clears the same flags
         // and restores timeScale.
-        StaticVariables.pusDialog = true;
+        StaticVariables.isPauseDialog = true;
         StaticVariables.isPause = true;
         PauseScene();
     }
@@ -108,13 +108,13 @@ public class Button_Script : MonoBehaviour {
         // going back to scene 0.
         Time.timeScale = 1;
         StaticVariables.isPause = false;
-        StaticVariables.pusDialog = false;
+        StaticVariables.isPauseDialog = false;
         StaticVariables.isLevelComp = false;
         StaticVariables.isLevelFail = false;
-        StaticVariables.level1DefluatValue();
+        StaticVariables.level1DefaultValue();
         StaticVariables.isBackKeyDialog = false;
         StaticVariables.isDialogShow = false;
-        StaticVariables.level1DefluatValue();
+        StaticVariables.level1DefaultValue();
 		Application.LoadLevel(0);
         if (getSound(StaticVariables.soundKey) == 0)
         {
@@ -134,7 +134,7 @@ public class Button_Script : MonoBehaviour {
         {
             audio.Play();
         }
-        StaticVariables.level1DefluatValue();
+        StaticVariables.level1DefaultValue();
         // Moves the camera back to a fixed x position and keeps its y and z.
         Camera.main.transform.position = new Vector3(-17.8f, Camera.main.transform.position.y, Camera.main.transform.position.z);
         StartCoroutine(destoryDialog());
@@ -143,7 +143,7 @@ public class Button_Script : MonoBehaviour {
     {
         Time.timeScale = 1;
         StaticVariables.isPause = false;
-        StaticVariables.pusDialog = false;
+        StaticVariables.isPauseDialog = false;
         StaticVariables.isLevelComp = false;
         StaticVariables.isLevelFail = false;
         // isPause was cleared just above, so the click always plays on replay.
@@ -151,7 +151,7 @@ public class Button_Script : MonoBehaviour {
         {
             audio.Play();
         }
-        StaticVariables.level1DefluatValue();
+        StaticVariables.level1DefaultValue();
         // Removes the current level instance; levelNo is unchanged, so destoryDialog respawns the
         // same level.
         Destroy(StaticVariables.levelObject);
@@ -166,7 +166,7 @@ public class Button_Script : MonoBehaviour {
         Destroy(StaticVariables.levelObject);
         StaticVariables.levelNo++;
         StaticVariables.isPause = false;
-        StaticVariables.pusDialog = false;
+        StaticVariables.isPauseDialog = false;
         setBackgroundImage();
         StaticVariables.isLevelComp = false;
         StaticVariables.isLevelFail = false;
@@ -174,7 +174,7 @@ public class Button_Script : MonoBehaviour {
         {
             audio.Play();
         }
-        StaticVariables.level1DefluatValue();
+        StaticVariables.level1DefaultValue();
         Camera.main.transform.position = new Vector3(-17.8f, Camera.main.transform.position.y, Camera.main.transform.position.z);
         StartCoroutine(destoryDialog());
     }
@@ -183,7 +183,7 @@ public class Button_Script : MonoBehaviour {
     {
         Time.timeScale = 1;
         StaticVariables.isPause = false;
-        StaticVariables.pusDialog = false;
+        StaticVariables.isPauseDialog = false;
     }
 
     private int getSound(string key)
@@ -193,7 +193,7 @@ public class Button_Script : MonoBehaviour {
     void setBackgroundImage()
     {
         // Loads sprite "bg" plus the band index from Resources into the main camera's first child.
-        Camera.main.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load("bg" + setBacground(), typeof(Sprite)) as Sprite;
+        Camera.main.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load("bg" + getBackgroundIndex(), typeof(Sprite)) as Sprite;
         // The camera's second child is visible only from level 21 onward.
         if (StaticVariables.levelNo < 21)
         {
@@ -209,7 +209,7 @@ public class Button_Script : MonoBehaviour {
     /// Maps levelNo to bands of five: 1–5 gives 0, 6–10 gives 1, up to 26–30 giving 5; values above
     /// 30 also give 0.
     /// </summary>
-    int setBacground()
+    int getBackgroundIndex()
     {
         if (StaticVariables.levelNo <= 5)
         {
@@ -288,7 +288,7 @@ public class Button_Script : MonoBehaviour {
 
 	void PauseScene(){
 		Time.timeScale = 0;
-		StaticVariables.pusDialog = true;
+		StaticVariables.isPauseDialog = true;
 	}
 
     /// <summary>

@@ -11,25 +11,25 @@ public class CameraMover : MonoBehaviour
 
 	private void FixedUpdate()
 	{
-		if (StaticVariables.camFellowBody == null)
+		if (StaticVariables.camFollowBody == null)
 		{
 			return;
 		}
 		float leftLimit = 17.8f;
-		if (StaticVariables.camFellowBody.position.x < StaticVariables.cameraEndPoint)
+		if (StaticVariables.camFollowBody.position.x < StaticVariables.cameraEndPoint)
 		{
-			if (StaticVariables.camFellowBody.position.x > -leftLimit)
+			if (StaticVariables.camFollowBody.position.x > -leftLimit)
 			{
 				float y = 0f;
-				if (StaticVariables.camFellowBody.position.y > startY)
+				if (StaticVariables.camFollowBody.position.y > startY)
 				{
-					y = StaticVariables.camFellowBody.position.y;
+					y = StaticVariables.camFollowBody.position.y;
 				}
 				else
 				{
 					y = -0.9892097f;
 				}
-				transform.position = new Vector3(StaticVariables.camFellowBody.position.x, y, transform.position.z);
+				transform.position = new Vector3(StaticVariables.camFollowBody.position.x, y, transform.position.z);
 			}
 		}
 	}

@@ -33,16 +33,16 @@ public class Coin_Script : MonoBehaviour
 				if (StaticVariables.currentCoin != gameObject)
 				{
 					StaticVariables.currentCoin = gameObject;
-					StaticVariables.bounceCounter++;
+					StaticVariables.coinCounter++;
 				}
 			}
 			else
 			{
 				StaticVariables.currentCoin = gameObject;
-				StaticVariables.bounceCounter++;
+				StaticVariables.coinCounter++;
 			}
 			StaticVariables.currentCoin = gameObject;
-			text.text = setTimeFormate(StaticVariables.bounceCounter);
+			text.text = setTimeFormate(StaticVariables.coinCounter);
 			transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 			StaticVariables.isSoundPlay = true;
 			Instantiate(coinPartical, transform.position, transform.rotation);

@@ -32,7 +32,7 @@ public class ControllerScript : MonoBehaviour
 	public void stopRace()
 	{
 		audio.Stop();
-		StaticVariables.isBikeIdol = true;
+		StaticVariables.isBikeIdle = true;
 		StaticVariables.isSpeed = "s";
 	}
 }

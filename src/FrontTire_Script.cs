@@ -44,7 +44,7 @@ public class FrontTire_Script : MonoBehaviour
 	{
 		if (transform.position.x > levelDistance && runOnce)
 		{
-			StaticVariables.breakTorque = 25f;
+			StaticVariables.brakeTorque = 25f;
 			if (!StaticVariables.isBikeBlast)
 			{
 				runOnce = false;
@@ -120,7 +120,7 @@ public class FrontTire_Script : MonoBehaviour
 
 	private void saveScore()
 	{
-		int coinScore = StaticVariables.bounceCounter * 100;
+		int coinScore = StaticVariables.coinCounter * 100;
 		int time = StaticVariables.min * 60 + StaticVariables.second;
 		int score = 1000 - time + coinScore;
 		PlayerPrefs.SetString("Current" + StaticVariables.levelNo, string.Empty + score);
@@ -133,11 +133,11 @@ public class FrontTire_Script : MonoBehaviour
 	private void setStars()
 	{
 		int time = StaticVariables.min * 60 + StaticVariables.second;
-		if (StaticVariables.bounceCounter == StaticVariables.totalCoin && time <= StaticVariables.levelTime)
+		if (StaticVariables.coinCounter == StaticVariables.totalCoin && time <= StaticVariables.levelTime)
 		{
 			saveStar(3);
 		}
-		else if (StaticVariables.bounceCounter >= StaticVariables.totalCoin - 2 && time <= StaticVariables.levelTime)
+		else if (StaticVariables.coinCounter >= StaticVariables.totalCoin - 2 && time <= StaticVariables.levelTime)
 		{
 			saveStar(2);
 		}

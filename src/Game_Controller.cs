@@ -37,7 +37,7 @@ public class Game_Controller : MonoBehaviour
 		{
 			levelFail.SetActive(false);
 		}
-		if (StaticVariables.pusDialog)
+		if (StaticVariables.isPauseDialog)
 		{
 			pauseDialog.SetActive(true);
 		}

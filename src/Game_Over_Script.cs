@@ -11,11 +11,11 @@ public class Game_Over_Script : MonoBehaviour
 
 	private float screenHeight;
 
-	private float propostionalValue;
+	private float proportionalValue;
 
 	public Game_Over_Script()
 	{
-		propostionalValue = 0.03f;
+		proportionalValue = 0.03f;
 	}
 
 	private void OnEnable()
@@ -28,8 +28,8 @@ public class Game_Over_Script : MonoBehaviour
 
 	public void setFontSize()
 	{
-		levelText.fontSize = (int)(screenWidth * propostionalValue);
-		timeValue.fontSize = (int)(screenWidth * propostionalValue);
+		levelText.fontSize = (int)(screenWidth * proportionalValue);
+		timeValue.fontSize = (int)(screenWidth * proportionalValue);
 	}
 
 	private void setValue()

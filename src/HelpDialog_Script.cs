@@ -26,7 +26,7 @@ public class HelpDialog_Script : MonoBehaviour
 
 	private void setBackgroundImage()
 	{
-		Camera.main.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load("bg" + setBacground(), typeof(Sprite)) as Sprite;
+		Camera.main.transform.GetChild(0).gameObject.GetComponent<SpriteRenderer>().sprite = Resources.Load("bg" + getBackgroundIndex(), typeof(Sprite)) as Sprite;
 		if (StaticVariables.levelNo < 21)
 		{
 			Camera.main.transform.GetChild(1).gameObject.SetActive(false);
@@ -37,7 +37,7 @@ public class HelpDialog_Script : MonoBehaviour
 		}
 	}
 
-	private int setBacground()
+	private int getBackgroundIndex()
 	{
 		if (StaticVariables.levelNo <= 5)
 		{

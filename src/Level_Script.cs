@@ -33,7 +33,7 @@ public class Level_Script : MonoBehaviour
 
 	private void Update()
 	{
-		if (StaticVariables.isBikeIdol)
+		if (StaticVariables.isBikeIdle)
 		{
 			if (!StaticVariables.isPause)
 			{
@@ -65,7 +65,7 @@ public class Level_Script : MonoBehaviour
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
 			Time.timeScale = 0f;
-			StaticVariables.pusDialog = true;
+			StaticVariables.isPauseDialog = true;
 			StaticVariables.isPause = true;
 		}
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Level_Selection_Text : MonoBehaviour
 {
-	private float propostionalValue;
+	private float proportionalValue;
 
 	private float screenWidth;
 
@@ -11,7 +11,7 @@ public class Level_Selection_Text : MonoBehaviour
 	private void Start()
 	{
 		screenWidth = Screen.width;
-		propostionalValue = 0.09f;
-		text.fontSize = (int)(screenWidth * propostionalValue);
+		proportionalValue = 0.09f;
+		text.fontSize = (int)(screenWidth * proportionalValue);
 	}
 }

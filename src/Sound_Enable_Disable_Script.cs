@@ -62,7 +62,7 @@ public class Sound_Enable_Disable_Script : MonoBehaviour {
 
 
 	public void pauseBtnScript(){
-		StaticVariables.pusDialog = true;
+		StaticVariables.isPauseDialog = true;
 		StaticVariables.isPause = true;
 		Time.timeScale = 0;
 	}

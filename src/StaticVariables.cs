@@ -9,24 +9,24 @@ public class StaticVariables : MonoBehaviour {
 	public static GameObject dialog;
 	public static string isSpeed = "s";
 	//Link Details
-	public static Transform camFellowBody;
-	public static float breakTorque = 0.5f;
+	public static Transform camFollowBody;
+	public static float brakeTorque = 0.5f;
 	//Check Ground
 	public static bool grounded = true;
-	public static int bounceCounter;
+	public static int coinCounter;
 	//Second Count
 	public static int second;
 	//Minut Count
 	public static int min;
 	/*
-	* PlayerPerf Keys
+	* PlayerPrefs Keys
 	*/
 	public static string bikeKey = "bike";
 	public static string soundKey = "sound";
 	public static string isAnimate = "y";
 	public static bool isPause;
-	public static bool pusDialog;
-	public static bool isBikeIdol;
+	public static bool isPauseDialog;
+	public static bool isBikeIdle;
 	public static bool isBikeMove;
 	/// <summary>
 	/// Total coins in the level
@@ -57,18 +57,18 @@ public class StaticVariables : MonoBehaviour {
 	/// <summary>
 	/// This is  default value setting for  level1.
 	/// </summary>
-	public static void level1DefluatValue(){
+	public static void level1DefaultValue(){
 		isSpeed = "s";
-		bounceCounter = 0;
+		coinCounter = 0;
 		second = 0;
 		isBikeMove = false;
-		isBikeIdol = false;
+		isBikeIdle = false;
 		isPause = true;
 		if(getSound(soundKey) == 0){
 			isPause = false;
 		}
 		currentCoin = null;
-		breakTorque = 0.5f;
+		brakeTorque = 0.5f;
 		isBackKeyDialog = false;
 		isDialogShow = false;
 		isLevelClear = false;

@@ -14,7 +14,7 @@ public class Update_Level_Score : MonoBehaviour {
 	public GUITexture trofi3;
 	private float screenWidth;
 	private float screenHeight;
-	private float propostionalValue = 0.03f;
+	private float proportionalValue = 0.03f;
 	
 	// Use this for initialization
 	void OnEnable () {
@@ -24,10 +24,10 @@ public class Update_Level_Score : MonoBehaviour {
 	}
 
 	void setValue(){
-		bonusValue.text = ""+ StaticVariables.bounceCounter * 100;
+		bonusValue.text = ""+ StaticVariables.coinCounter * 100;
 		timeValue.text = ""+ getScoreFromTime();
-		totalValue.text = "" + (StaticVariables.bounceCounter * 100 + getScoreFromTime());
-		if (int.Parse (PlayerPrefs.GetString ("Best"+StaticVariables.levelNo, "0")) < StaticVariables.bounceCounter * 100 + getScoreFromTime()) {
+		totalValue.text = "" + (StaticVariables.coinCounter * 100 + getScoreFromTime());
+		if (int.Parse (PlayerPrefs.GetString ("Best"+StaticVariables.levelNo, "0")) < StaticVariables.coinCounter * 100 + getScoreFromTime()) {
 			PlayerPrefs.SetString("Best"+StaticVariables.levelNo, totalValue.text);
 		}
 		levelText.text = "Level: " + StaticVariables.levelNo;
@@ -36,12 +36,12 @@ public class Update_Level_Score : MonoBehaviour {
 
 	int getScoreFromTime(){
 		int currentTime = StaticVariables.min * 60 + StaticVariables.second;
-		if (StaticVariables.bounceCounter == StaticVariables.totalCoin && currentTime <= StaticVariables.levelTime) {
+		if (StaticVariables.coinCounter == StaticVariables.totalCoin && currentTime <= StaticVariables.levelTime) {
 			trofi1.texture = enableRewad;
 			trofi2.texture = enableRewad;
 			trofi3.texture = enableRewad;
 			saveCup(3);
-		} else if(StaticVariables.bounceCounter >=  StaticVariables.totalCoin - 5){
+		} else if(StaticVariables.coinCounter >=  StaticVariables.totalCoin - 5){
 			trofi1.texture = enableRewad;
 			trofi2.texture = enableRewad;
 			trofi3.texture = disableReward;

@@ -51,8 +51,8 @@ public class colliderBody_Script : MonoBehaviour {
 
 
 	void destroyJoints(){
-		Component[] handJoints = hand.GetComponents<HingeJoint2D>();
-		foreach(Component component in handJoints){
+		Component[] components = hand.GetComponents<HingeJoint2D>();
+		foreach(Component component in components){
 			Destroy(component);
 		}
 

@@ -20,8 +20,8 @@ public class JobTests
 	{
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs");
 		StaticVariables.levelNo = 1;
-		StaticVariables.level1DefluatValue();
-		StaticVariables.isLevelComp = StaticVariables.isLevelFail = StaticVariables.pusDialog = StaticVariables.isHelpRead = false;
+		StaticVariables.level1DefaultValue();
+		StaticVariables.isLevelComp = StaticVariables.isLevelFail = StaticVariables.isPauseDialog = StaticVariables.isHelpRead = false;
 		typeof(AdsManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 	}
 
@@ -301,7 +301,7 @@ public class JobTests
 		Assert.Null(Shown("Level1"));
 		Do("wait 0.2");
 		Assert.Equal("00", Text("coins"));
-		Assert.Equal(0, StaticVariables.bounceCounter);
+		Assert.Equal(0, StaticVariables.coinCounter);
 		Assert.Equal(-15, X("bike"));
 		Do("press back", "wait 2.6", "tap replay", "wait 2.1");
 		Assert.NotNull(Shown("Level1"));
@@ -329,7 +329,7 @@ public class JobTests
 		string screen = Do("tap pause", "tap menu");
 		Assert.Contains("> scene 0 loaded", screen);
 		Assert.Equal(1, Time.timeScale);
-		Assert.False(StaticVariables.isPause || StaticVariables.pusDialog || StaticVariables.isLevelComp || StaticVariables.isLevelFail);
+		Assert.False(StaticVariables.isPause || StaticVariables.isPauseDialog || StaticVariables.isLevelComp || StaticVariables.isLevelFail);
 		Assert.NotNull(Shown("main dialog"));
 	}
 
