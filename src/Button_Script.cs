@@ -137,7 +137,7 @@ public class Button_Script : MonoBehaviour {
         StaticVariables.level1DefaultValue();
         // Moves the camera back to a fixed x position and keeps its y and z.
         Camera.main.transform.position = new Vector3(-17.8f, Camera.main.transform.position.y, Camera.main.transform.position.z);
-        StartCoroutine(destoryDialog());
+        StartCoroutine(destroyDialog());
     }
     public void replayBtnScript()
     {
@@ -152,10 +152,10 @@ public class Button_Script : MonoBehaviour {
             audio.Play();
         }
         StaticVariables.level1DefaultValue();
-        // Removes the current level instance; levelNo is unchanged, so destoryDialog respawns the
+        // Removes the current level instance; levelNo is unchanged, so destroyDialog respawns the
         // same level.
         Destroy(StaticVariables.levelObject);
-        StartCoroutine(destoryDialog());
+        StartCoroutine(destroyDialog());
     }
 
     public void nextBtnScript()
@@ -176,7 +176,7 @@ public class Button_Script : MonoBehaviour {
         }
         StaticVariables.level1DefaultValue();
         Camera.main.transform.position = new Vector3(-17.8f, Camera.main.transform.position.y, Camera.main.transform.position.z);
-        StartCoroutine(destoryDialog());
+        StartCoroutine(destroyDialog());
     }
 
     public void resumeBtnScript()
@@ -274,13 +274,13 @@ public class Button_Script : MonoBehaviour {
 
     /// <summary>
     /// Waits two seconds, spawns the LevelSelection prefab, then destroys
-    /// Game_Controller.destoryMenu.
+    /// Game_Controller.destroyMenu.
     /// </summary>
     IEnumerator startRace()
     {
         yield return new WaitForSeconds(2);
         Instantiate(Resources.Load("LevelSelection"));
-        Destroy(Game_Controller.destoryMenu);
+        Destroy(Game_Controller.destroyMenu);
     }
 	void saveBike(string key,int value){
 		PlayerPrefs.SetInt (key, value);
@@ -295,7 +295,7 @@ public class Button_Script : MonoBehaviour {
     /// Waits two seconds and then replaces StaticVariables.levelObject with the next level or the
     /// coming-soon dialog.
     /// </summary>
-    private IEnumerator destoryDialog()
+    private IEnumerator destroyDialog()
     {
         yield return new WaitForSeconds(2);
         // Continuing from level 30 makes levelNo 31, so the level object is destroyed and the

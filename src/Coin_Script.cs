@@ -19,7 +19,7 @@ public class Coin_Script : MonoBehaviour
 	{
 	}
 
-	private IEnumerator destoryCoin()
+	private IEnumerator destroyCoin()
 	{
 		yield return new WaitForSeconds(0.3f);
 	}
@@ -42,7 +42,7 @@ public class Coin_Script : MonoBehaviour
 				StaticVariables.coinCounter++;
 			}
 			StaticVariables.currentCoin = gameObject;
-			text.text = setTimeFormate(StaticVariables.coinCounter);
+			text.text = formatTwoDigits(StaticVariables.coinCounter);
 			transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
 			StaticVariables.isSoundPlay = true;
 			Instantiate(coinPartical, transform.position, transform.rotation);
@@ -50,7 +50,7 @@ public class Coin_Script : MonoBehaviour
 		}
 	}
 
-	private string setTimeFormate(int time)
+	private string formatTwoDigits(int time)
 	{
 		if (time <= 9)
 		{

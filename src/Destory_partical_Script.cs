@@ -5,10 +5,10 @@ public class Destory_partical_Script : MonoBehaviour
 {
 	private void Start()
 	{
-		StartCoroutine(destoryPartical());
+		StartCoroutine(destroyParticle());
 	}
 
-	private IEnumerator destoryPartical()
+	private IEnumerator destroyParticle()
 	{
 		yield return new WaitForSeconds(0.7f);
 		Destroy(gameObject);

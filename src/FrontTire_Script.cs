@@ -65,7 +65,7 @@ public class FrontTire_Script : MonoBehaviour
 		}
 		if (StaticVariables.isBikeBlast && runOnce1)
 		{
-			StartCoroutine(destoryLevel());
+			StartCoroutine(destroyLevel());
 			runOnce1 = false;
 		}
 		if (StaticVariables.isSoundPlay)
@@ -152,7 +152,7 @@ public class FrontTire_Script : MonoBehaviour
 		PlayerPrefs.SetInt("Star" + StaticVariables.levelNo, stars);
 	}
 
-	private IEnumerator destoryLevel()
+	private IEnumerator destroyLevel()
 	{
 		yield return new WaitForSeconds(2f);
 		Destroy(level);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Game_Controller : MonoBehaviour
 {
-	public static GameObject destoryMenu;
+	public static GameObject destroyMenu;
 
 	public GameObject levelComp;
 

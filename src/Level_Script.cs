@@ -14,15 +14,15 @@ public class Level_Script : MonoBehaviour
 
 	private AudioSource audio2;
 
-	private GameObject[] particalObject;
+	private GameObject[] particleObjects;
 
 	private GameObject[] pauseButtonObj;
 
 	private void Start()
 	{
 		Time.timeScale = 1f;
-		destroyParticales();
-		calulateCoin();
+		destroyParticles();
+		calculateCoin();
 		calculateTime();
 		StaticVariables.cameraEndPoint = camLimit;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
@@ -70,7 +70,7 @@ public class Level_Script : MonoBehaviour
 		}
 	}
 
-	private void calulateCoin()
+	private void calculateCoin()
 	{
 		if (StaticVariables.levelNo == 1)
 		{
@@ -198,12 +198,12 @@ public class Level_Script : MonoBehaviour
 		}
 	}
 
-	private void destroyParticales()
+	private void destroyParticles()
 	{
-		particalObject = GameObject.FindGameObjectsWithTag("Partical");
-		for (int i = 0; i < particalObject.Length; i++)
+		particleObjects = GameObject.FindGameObjectsWithTag("Partical");
+		for (int i = 0; i < particleObjects.Length; i++)
 		{
-			Destroy(particalObject[i]);
+			Destroy(particleObjects[i]);
 		}
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class Timer_Script : MonoBehaviour {
 
-	private int miliSecond;
+	private int milliSecond;
 	private float tickTime;
 	public Text timeText;
 	public Text levelText;
@@ -20,7 +20,7 @@ public class Timer_Script : MonoBehaviour {
 		if(StaticVariables.isLevelClear || StaticVariables.isBikeBlast){
 			CancelInvoke("updateTime");
 		}
-		levelText.text = "Level:"+ setTimeFormate(StaticVariables.levelNo);
+		levelText.text = "Level:"+ formatTwoDigits(StaticVariables.levelNo);
 		timeText.text = time;
 	}
 	
@@ -29,19 +29,19 @@ public class Timer_Script : MonoBehaviour {
 
 		int ticks = (int)((Time.time - tickTime) * 100) + 1;
 		tickTime += ticks * 0.01f;
-		miliSecond+=ticks;
-		if(miliSecond>=100){
+		milliSecond+=ticks;
+		if(milliSecond>=100){
 			StaticVariables.second+=1;
-			miliSecond-=100;
+			milliSecond-=100;
 			if(StaticVariables.second%60==0){
 				StaticVariables.min+=1;
 				StaticVariables.second =0;
 			}
 		}
-		time = setTimeFormate(StaticVariables.min)+":"+setTimeFormate(StaticVariables.second)+":"+setTimeFormate(miliSecond)+"  ";
+		time = formatTwoDigits(StaticVariables.min)+":"+formatTwoDigits(StaticVariables.second)+":"+formatTwoDigits(milliSecond)+"  ";
 	}
 
-	string setTimeFormate(int time){
+	string formatTwoDigits(int time){
 		if(time<=9){
 			return "0"+time;
 		}
