@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class Timer_Script : MonoBehaviour {
 
-	private int milliSecond;
+	private int hundredths;
 	private float tickTime;
 	public Text timeText;
 	public Text levelText;
@@ -29,16 +29,16 @@ public class Timer_Script : MonoBehaviour {
 
 		int ticks = (int)((Time.time - tickTime) * 100) + 1;
 		tickTime += ticks * 0.01f;
-		milliSecond+=ticks;
-		if(milliSecond>=100){
+		hundredths+=ticks;
+		if(hundredths>=100){
 			StaticVariables.second+=1;
-			milliSecond-=100;
+			hundredths-=100;
 			if(StaticVariables.second%60==0){
 				StaticVariables.min+=1;
 				StaticVariables.second =0;
 			}
 		}
-		time = formatTwoDigits(StaticVariables.min)+":"+formatTwoDigits(StaticVariables.second)+":"+formatTwoDigits(milliSecond)+"  ";
+		time = formatTwoDigits(StaticVariables.min)+":"+formatTwoDigits(StaticVariables.second)+":"+formatTwoDigits(hundredths)+"  ";
 	}
 
 	string formatTwoDigits(int time){
